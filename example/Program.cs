@@ -61,8 +61,9 @@ cube.transform.position = new Vector3(0, 0.5f, 0);
 cube.AddComponent<BoxCollider>();
 var cube_body = cube.AddComponent<Rigidbody>();
 new GameObject("UnderCube").AddComponent<UnderCube_move>();
-// The pointer rests on the middle of the screen, over the cube
+// The pointer rests on the middle of the screen, over the cube, and clicks it in the first frame
 Input.mousePosition = new Vector3(Screen.width / 2, Screen.height / 2, 0);
+Input.mouseButtonDown = true;
 Toggle assessment_toggle = ModeToggle();
 string[] balloons = { "Balloon0", "Balloon1", "Balloon2" };
 Vector3[] spawns = { new Vector3(-8, 0, 0), new Vector3(8, -2, 0), new Vector3(0, -4, -3) };
@@ -80,7 +81,7 @@ Console.WriteLine($"AssessmentScene: the toggle shows {assessment_toggle.isOn}, 
 var first = GameObject.Find("Balloon0");
 Console.WriteLine($"Balloon0 launched along {first.transform.forward}: velocity {first.GetComponent<Rigidbody>().velocity}");
 Engine.Step(9);
-Console.WriteLine($"Cube under the pointer: y 0.50 -> {cube.transform.position.y:F2}, velocity {cube_body.velocity}");
+Console.WriteLine($"Cube clicked under the pointer: y 0.50 -> {cube.transform.position.y:F2}, velocity {cube_body.velocity}");
 int frames = 10;
 while (Alive("Plane", "PlaneLeft")) { Engine.Step(1); frames++; }
 Console.WriteLine($"Planes gone past x ±60 after {frames} frames, the propeller turned to {propeller.transform.eulerAngles.y:F0}°");

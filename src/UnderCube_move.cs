@@ -16,11 +16,11 @@ public class UnderCube_move : MonoBehaviour
     {
         // タップした位置を定義
         RaycastHit hit;
-        // The ray is cast every frame from the current mouse position; no button state is checked.
+        // The ray is cast from the mouse position in the frame the left button (or a tap) goes down.
         const float MAX_DISTANCE = 1000.0f;
 
         // タップかつMaxDistance以内に当たり判定したとき
-        if (Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit,MAX_DISTANCE))
+        if (Input.GetMouseButtonDown(0) && Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit,MAX_DISTANCE))
         {
             // オブジェクトのタグがCubeのとき
             if (hit.collider.gameObject.tag == "Cube")

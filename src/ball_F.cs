@@ -256,7 +256,9 @@ public class ball_F : MonoBehaviour
                 {
                     // Destroy takes effect at the end of the frame, so the bookkeeping below still
                     // runs; OnDestroy then notifies the spawner for fixed targets in mode 0.
+                    // Disabled, the script gets no more physics steps this frame to count it again.
                     Destroy(gameObject);
+                    enabled = false;
 
                     // 破壊した数を保存しておく変数を一つ増やす
                     Manager.destroy_count++;
@@ -292,6 +294,7 @@ public class ball_F : MonoBehaviour
                 else
                 {
                     Destroy(gameObject);
+                    enabled = false;
                     // 破壊した数を保存しておく変数を一つ増やす
                     Manager.destroy_count++;
                     //　ターゲットの数が目標の量よりも下回ったときに減らす
@@ -312,6 +315,7 @@ public class ball_F : MonoBehaviour
                 if (!((ball.transform.position.x <= max.x + t_Size.x) && (ball.transform.position.x >= min.x - t_Size.x) && (ball.transform.position.y <= max.y + t_Size.x) && (ball.transform.position.y >= min.y - t_Size.x)))
                 {
                     Destroy(gameObject);
+                    enabled = false;
 
                     // 破壊した数を保存しておく変数を一つ増やす
                     Manager.destroy_count++;
@@ -348,6 +352,7 @@ public class ball_F : MonoBehaviour
                     // Reached for any level other than Easy, Hard or Practice once the target
                     // leaves x ±35 or y -13 to 15.
                     Destroy(gameObject);
+                    enabled = false;
 
                     // 破壊した数を保存しておく変数を一つ増やす
                     Manager.destroy_count++;
@@ -439,6 +444,7 @@ public class ball_F : MonoBehaviour
     public void DestroyObject()
     {
         Destroy(gameObject);
+        enabled = false;
         //破壊した数を保存しておく変数を一つ増やす
         Manager.destroy_count++;
 

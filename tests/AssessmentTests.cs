@@ -51,19 +51,20 @@ public class AssessmentTests : SceneTest
     }
 
     [Fact]
-    public void Only_a_low_cube_under_the_pointer_hops()
+    public void Only_a_low_cube_tapped_under_the_pointer_hops()
     {
         var cam = new GameObject("Main Camera") { tag = "MainCamera" };
         cam.transform.position = new Vector3(0, 0.8f, -10);
         cam.AddComponent<Camera>();
         new GameObject("UnderCube").AddComponent<UnderCube_move>();
         Input.mousePosition = new Vector3(Screen.width / 2, Screen.height / 2, 0);
-        foreach (var (tag, y, hops) in new[] { ("Cube", 0.5f, true), ("Cube", 0.9f, false), ("Untagged", 0.5f, false) })
+        foreach (var (tag, y, tapped, hops) in new[] { ("Cube", 0.5f, true, true), ("Cube", 0.5f, false, false), ("Cube", 0.9f, true, false), ("Untagged", 0.5f, true, false) })
         {
             var cube = new GameObject("Cube") { tag = tag };
             cube.transform.position = new Vector3(0, y, 0);
             cube.AddComponent<BoxCollider>();
             var body = cube.AddComponent<Rigidbody>();
+            Input.mouseButtonDown = tapped;
             Engine.Step(1);
             // Gravity alone gives -0.196 in one step
             Assert.Equal(hops ? 1.304f : -0.196f, body.velocity.y, 0.001f);

@@ -73,7 +73,8 @@ public class TargetTests : SceneTest
         text_killnum.miss_destroycount = 0;
         var inside = Target("Inside", new Vector3(12, 0, 0));
         Target("Outside", new Vector3(12.5f, 0, 0));
-        Engine.Step(3);
+        // A slow frame: three physics steps before the destroy takes effect
+        Engine.Step(1, 3);
         Assert.NotNull(GameObject.Find("Inside"));
         Assert.Null(GameObject.Find("Outside"));
         Assert.True(inside.GetComponent<SphereCollider>().enabled);
@@ -102,7 +103,7 @@ public class TargetTests : SceneTest
         Manager.destroy_count = 0;
         Target("Outside", new Vector3(31, 0, 0));
         Target("Inside", new Vector3(29, 0, 0));
-        Engine.Step(1);
+        Engine.Step(1, 3);
         Assert.Null(GameObject.Find("Outside"));
         Assert.NotNull(GameObject.Find("Inside"));
         Assert.Equal(1, Manager.destroy_count);

@@ -31,7 +31,10 @@ namespace UnityEngine
 
     public static class Input
     {
-        // Set by the host
+        // Set by the host; a press of the left button lasts one frame
         public static Vector3 mousePosition;
+        public static bool mouseButtonDown;
+
+        public static bool GetMouseButtonDown(int button) => button == 0 && mouseButtonDown;
     }
 }

@@ -11,22 +11,27 @@ namespace UnityEngine
         internal static readonly List<GameObject> pending = new List<GameObject>();
         static readonly HashSet<MonoBehaviour> started = new HashSet<MonoBehaviour>();
 
-        // Each frame: Start, FixedUpdate, the physics step, Update, then the pending destroys
-        public static void Step(int frames)
+        // Each frame: Start, FixedUpdate and the physics step (fixedSteps times: more in a slow frame),
+        // Update, then the pending destroys. A disabled behaviour gets no FixedUpdate or Update.
+        public static void Step(int frames, int fixedSteps = 1)
         {
             for (int i = 0; i < frames; i++)
             {
                 var live = objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
                 foreach (var behaviour in live.Where(started.Add).ToList()) Call(behaviour, "Start");
-                foreach (var behaviour in live) Call(behaviour, "FixedUpdate");
-                foreach (var body in objects.SelectMany(o => o.components.OfType<Rigidbody>()).Where(b => !b.isKinematic))
+                for (int step = 0; step < fixedSteps; step++)
                 {
-                    if (body.useGravity) body.velocity += new Vector3(0, -9.81f, 0) * Time.fixedDeltaTime;
-                    body.transform.position += body.velocity * Time.fixedDeltaTime;
+                    foreach (var behaviour in live.Where(b => b.enabled)) Call(behaviour, "FixedUpdate");
+                    foreach (var body in objects.SelectMany(o => o.components.OfType<Rigidbody>()).Where(b => !b.isKinematic))
+                    {
+                        if (body.useGravity) body.velocity += new Vector3(0, -9.81f, 0) * Time.fixedDeltaTime;
+                        body.transform.position += body.velocity * Time.fixedDeltaTime;
+                    }
                 }
-                foreach (var behaviour in live) Call(behaviour, "Update");
+                foreach (var behaviour in live.Where(b => b.enabled)) Call(behaviour, "Update");
                 foreach (var o in pending.ToList()) Remove(o);
                 pending.Clear();
+                Input.mouseButtonDown = false;
             }
         }
 
@@ -58,6 +63,7 @@ namespace UnityEngine
 
     public class MonoBehaviour : Component
     {
+        public bool enabled = true;
     }
 
     public class GameObject : Object
