@@ -16,16 +16,11 @@ public class Toggle_script : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        // 定数bool型にTrueを代入
-        const bool TRUE = true;
-        // This時点でのSwichMode変数を抜き出す
-        bool change_mode = SwichMode;
-
         // SwichModeの値により処理を分岐
-        switch (change_mode)
+        switch (SwichMode)
         {
-            // SwichModeがTrue、定数TrueがTrueのとき
-            case TRUE when change_mode == TRUE:
+            // SwichModeがTrueのとき
+            case true:
                 // 1値により、isOnにTrueを代入し、Toggleのg印を表示させる
                 toggle.GetComponent<Toggle>().isOn = true;
                 break;
