@@ -164,7 +164,7 @@ public class ball_F : MonoBehaviour
             float randRangeY = 0;
 
             // 上下の角度の調整に使う
-            float RatioY = 180;
+            float angleY = 180;
 
             // AddForceで移動
             ball.transform.LookAt(new Vector3(0f, 0f, transform.position.z));
@@ -180,10 +180,10 @@ public class ball_F : MonoBehaviour
                 inflateAnim_bool = true;
                 
                 // Adds a yaw offset in degrees taken from the spawn position. Example: x 10, z 0
-                // gives atan(10/26.81) ≈ 20.4, so RatioY ≈ 200.4. Flow targets keep 180.
-                RatioY += 180 / Mathf.PI * Mathf.Atan(transform.position.x / (transform.position.z + 26.81f));
+                // gives atan(10/26.81) ≈ 20.4, so angleY ≈ 200.4. Flow targets keep 180.
+                angleY += 180 / Mathf.PI * Mathf.Atan(transform.position.x / (transform.position.z + 26.81f));
             }
-            ball.transform.eulerAngles = new Vector3(0, RatioY, randRangeY);
+            ball.transform.eulerAngles = new Vector3(0, angleY, randRangeY);
         }
         
 
@@ -409,10 +409,10 @@ public class ball_F : MonoBehaviour
         inflateTime_flo += Time.deltaTime;
 
         // 経過時間に元の大きさを掛けたものを現在の大きさにする
-        float speed = inflateTime_flo * originScale_vec3.x;
+        float scale_flo = inflateTime_flo * originScale_vec3.x;
 
         // 風船の大きさをゴム風船の大きさから本物にする
-        transform.localScale = new Vector3(speed, speed, speed);
+        transform.localScale = new Vector3(scale_flo, scale_flo, scale_flo);
 
 
         //ちゃんと膨らむのにかかる時間分処理が完了したら、膨らませるのを終了

@@ -16,7 +16,7 @@ public class target_rotate : MonoBehaviour
     void Update()
     {
         // The axis is the object's own up in world space, so it tilts with the object.
-        var v = transform.TransformDirection (Vector3.up);
-		transform.RotateAround(target.position, v, speed * Time.deltaTime);
+        var axis = transform.TransformDirection (Vector3.up);
+		transform.RotateAround(target.position, axis, speed * Time.deltaTime);
     }
 }

@@ -16,7 +16,7 @@ public class target_rotatedown : MonoBehaviour
     void Update()
     {
         // Using the local down axis reverses the orbit direction compared with target_rotate.
-        var v = transform.TransformDirection (Vector3.down);
-		transform.RotateAround(target.position, v, speed * Time.deltaTime);
+        var axis = transform.TransformDirection (Vector3.down);
+		transform.RotateAround(target.position, axis, speed * Time.deltaTime);
     }
 }
