@@ -24,7 +24,7 @@ public class ball_F : MonoBehaviour
     /// </summary>
     public int createNum;
     private float inflateTime_flo;
-    private float flameTime_flo;
+    private float frameTime_flo;
     private Create_Target create_Target;
     /// <summary>
     /// Grows only in frames where the camera named "Main Camera" renders this object.
@@ -41,7 +41,7 @@ public class ball_F : MonoBehaviour
 
         inflateAnim_bool = false;
         inflateTime_flo = 0;
-        flameTime_flo = Time.deltaTime / 1.0f * originScale_vec3.x;
+        frameTime_flo = Time.deltaTime / 1.0f * originScale_vec3.x;
 
         //移動先指定変数にランダムを代入
         moveX_rand = 0;
