@@ -66,7 +66,7 @@ public class ball_F : MonoBehaviour
                 else if (Option_Manager.TargetMove_str == "Fix")
                 {
                     // 風船を膨らませる(0にする)
-                    transform.localScale = new Vector3(0, 0, 0);
+                    transform.localScale = Vector3.zero;
                     // Scale starts at zero and InflateAnim grows it back; the body is made
                     // kinematic at the end of Start.
                     inflateAnim_bool = true;
@@ -90,7 +90,7 @@ public class ball_F : MonoBehaviour
                     else if (Option_Manager.TargetMove_str == "Fix")
                     {
                         // 風船を膨らませる(0にする)
-                        transform.localScale = new Vector3(0, 0, 0);
+                        transform.localScale = Vector3.zero;
                         inflateAnim_bool = true;
                         
                     }
@@ -107,7 +107,7 @@ public class ball_F : MonoBehaviour
                     else if (Option_Manager.TargetMove_str == "Fix")
                     {
                         // 風船を膨らませる(0にする)
-                        transform.localScale = new Vector3(0, 0, 0);
+                        transform.localScale = Vector3.zero;
                         inflateAnim_bool = true;
                         
                     }
@@ -126,7 +126,7 @@ public class ball_F : MonoBehaviour
             else if (Option_Manager.TargetMove_str == "Fix")
             {
                 // 風船を膨らませる(0にする)
-                transform.localScale = new Vector3(0, 0, 0);
+                transform.localScale = Vector3.zero;
                 inflateAnim_bool = true;
                 
             }
@@ -148,7 +148,7 @@ public class ball_F : MonoBehaviour
             else if (Option_Manager.TargetMove_str == "Fix")
             {
                 // 風船を膨らませる(0にする)
-                transform.localScale = new Vector3(0, 0, 0);
+                transform.localScale = Vector3.zero;
                 inflateAnim_bool = true;
                 
             }
@@ -176,12 +176,12 @@ public class ball_F : MonoBehaviour
             else if (Option_Manager.TargetMove_str == "Fix")
             {
                 // 風船を膨らませる(0にする)
-                transform.localScale = new Vector3(0, 0, 0);
+                transform.localScale = Vector3.zero;
                 inflateAnim_bool = true;
                 
                 // Adds a yaw offset in degrees taken from the spawn position. Example: x 10, z 0
                 // gives atan(10/26.81) ≈ 20.4, so angleY ≈ 200.4. Flow targets keep 180.
-                angleY += 180 / Mathf.PI * Mathf.Atan(transform.position.x / (transform.position.z + 26.81f));
+                angleY += Mathf.Rad2Deg * Mathf.Atan(transform.position.x / (transform.position.z + 26.81f));
             }
             ball.transform.eulerAngles = new Vector3(0, angleY, randRangeY);
         }

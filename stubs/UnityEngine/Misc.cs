@@ -22,7 +22,7 @@ namespace UnityEngine
 
     public static class Mathf
     {
-        public const float PI = MathF.PI;
+        public const float Rad2Deg = 180 / MathF.PI;
         public static float Atan(float f) => MathF.Atan(f);
     }
 
