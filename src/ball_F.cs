@@ -161,7 +161,6 @@ public class ball_F : MonoBehaviour
         {
             // 移動範囲指定変数にランダムを代入
             float randRangeX = Random.Range(-90f, 90f);
-            float randRangeY = 0;
 
             // 上下の角度の調整に使う
             float angleY = 180;
@@ -183,7 +182,7 @@ public class ball_F : MonoBehaviour
                 // gives atan(10/26.81) ≈ 20.4, so angleY ≈ 200.4. Flow targets keep 180.
                 angleY += Mathf.Rad2Deg * Mathf.Atan(transform.position.x / (transform.position.z + 26.81f));
             }
-            ball.transform.eulerAngles = new Vector3(0, angleY, randRangeY);
+            ball.transform.eulerAngles = new Vector3(0, angleY, 0);
         }
         
 
